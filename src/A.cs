@@ -25,6 +25,7 @@ public class A : MonoBehaviour {
 				AudioListener.volume = 0;
 				music.Stop();
 				onOff = false;
+				PlayerPrefs.SetInt("SoundOFF", 1);
 				Debug.Log ("sound off");
 				TextureButton = debutton;
 			}
@@ -32,6 +33,7 @@ public class A : MonoBehaviour {
 				AudioListener.volume = 1;
 				music.Play();
 				onOff = true;
+				PlayerPrefs.SetInt("SoundOFF", 0);
 				Debug.Log("sound on");
 				TextureButton = sound;
 			}

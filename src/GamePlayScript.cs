@@ -27,6 +27,8 @@ public class GamePlayScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		demoStart = false;
+		// The engine keeps timeScale across loads, so a restart from pause or game over runs time again.
+		Time.timeScale = 1;
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", true);
 		gameState = "play";
 		pauseAds = false;
@@ -109,8 +111,7 @@ public class GamePlayScript : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.5f,Screen.width*0.2f,Screen.width*0.2f*0.324f),string.Empty,restart))
 			{
-				// Reloading resets every static field through the Start methods, including
-				// gameState and demoStart.
+				// Reloading resets gameState, demoStart and the time scale through the Start methods.
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if(GUI.Button(new Rect(Screen.width*0.65f,Screen.height*0.5f,Screen.width*0.2f,Screen.width*0.2f*0.324f),string.Empty,menu))

@@ -24,6 +24,8 @@ public class MainMenu : MonoBehaviour {
 	void Start () {
 		mainMenu = true;
 		oneTime = true;
+		// Time may come stopped from a paused or lost game.
+		Time.timeScale = 1;
 		// The startup ads wait 2 seconds after the menu loads.
 		time = Time.timeSinceLevelLoad + 2;
 
