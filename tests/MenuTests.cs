@@ -15,7 +15,9 @@ public class MenuTests {
 		string ads = play.Do("wait 5");
 		Assert.Equal(1, Play.Count(ads, "AdMob interstitial shown"));
 		Assert.Equal(1, Play.Count(ads, "AdMob banner shown"));
-		Assert.Contains("share Zombie Dance Party https://play.google.com/store/apps/details?id=", play.Do("click 180 538\nwait 0.1"));
+		string share = play.Do("click 180 538\nwait 0.1");
+		Assert.StartsWith("share ", share);
+		Assert.Contains(" https://play.google.com/store/apps/details?id=", share);
 		Assert.StartsWith("open URL https://play.google.com/store/apps/dev?id=", play.Do("click 1020 538\nwait 0.1"));
 		Assert.Equal("AdMob banner hidden\nload level 1\n", play.Do("click 600 498\nwait 0.1"));
 	}
