@@ -135,8 +135,7 @@ public class Renderer : Component {
 
 public class Material : Object {
 	public Texture mainTexture;
-	/// <summary>The values that SetFloat gave the shader.</summary>
-	public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+	internal Dictionary<string, float> floats = new Dictionary<string, float>();
 
 	public void SetFloat (string propertyName, float value) {
 		floats[propertyName] = value;
@@ -149,8 +148,12 @@ public class Cubemap : Texture {}
 public class RenderTexture : Texture {}
 
 public class Graphics {
-	/// <summary>Draws the source through the material's shader into the destination: nothing is drawn here.</summary>
-	public static void Blit (RenderTexture source, RenderTexture dest, Material mat) {}
+	/// <summary>Nothing is drawn: `look` tells that the image went through the material, with its values.</summary>
+	public static void Blit (RenderTexture source, RenderTexture dest, Material mat) {
+		string line = "Blit through material";
+		foreach (KeyValuePair<string, float> f in mat.floats) line += " " + f.Key + " " + f.Value.ToString("0.####");
+		Engine.gui.Add(line);
+	}
 }
 
 public class Physics {

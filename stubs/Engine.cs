@@ -374,11 +374,11 @@ public static class Engine {
 			if (!r.done && r.frame < frame && r.due <= now + 1e-6 && !r.owner.gameObject.destroyed) Step(r);
 		}
 		routines.RemoveAll(r => r.done);
+		gui.Clear();
 		foreach (GameObject g in objects.ToArray()) {
 			Camera camera = g.GetComponent<Camera>();
 			if (g.live && camera != null && camera.enabled) SendAll(g, "OnRenderImage", new RenderTexture(), new RenderTexture());
 		}
-		gui.Clear();
 		guiClick = mouse;
 		Each("OnGUI");
 		foreach (KeyValuePair<GameObject, double> d in doomed.ToArray()) {
@@ -494,7 +494,8 @@ public static class Engine {
 		foreach (string element in gui) Print("  " + element);
 		foreach (GameObject g in objects) {
 			if (!g.live) continue;
-			string line = "  " + g.name + " [" + g.tag + "] " + g.transform.position;
+			string line = "  " + g.name + " [" + g.tag + "] " + g.transform.position, angles = g.transform.eulerAngles.ToString();
+			if (angles != "(0.00, 0.00, 0.00)") line += " rotation " + angles;
 			foreach (Component c in g.components) line += c.Describe();
 			Print(line);
 		}

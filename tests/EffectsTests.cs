@@ -58,12 +58,9 @@ public class EffectsTests {
 	[Fact]
 	public void EdgeEffectGivesItsMaterialTheSquaredThresholdEveryFrame () {
 		Play play = new Play(1);
-		EdgeDetectEffect edge = GameObject.Find("Main Camera").GetComponent<EdgeDetectEffect>();
-		play.Do("wait 0.02");
-		Assert.Equal(0.04f, edge.material.floats["_Treshold"], 0.0001);
-		edge.threshold = 0.5f;
-		play.Do("wait 0.02");
-		Assert.Equal(0.25f, edge.material.floats["_Treshold"]);
+		Assert.Contains("  Blit through material _Treshold 0.04\n", play.Do("wait 0.02\nlook"));
+		GameObject.Find("Main Camera").GetComponent<EdgeDetectEffect>().threshold = 0.5f;
+		Assert.Contains("  Blit through material _Treshold 0.25\n", play.Do("wait 0.02\nlook"));
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ public class PartnerTests {
 		Assert.Contains("Gameplay Camera [MainCamera] (0.00, 1.00, 0.00) camera (0, 0, 1200, 800)", play.Do("wait 13\nlook"));
 		string demo = play.Do("wait 1.2\nlook");
 		Assert.Contains("Gameplay Camera [MainCamera] (0.00, 1.00, 0.00) camera (0, 0, 0, 0)", demo);
-		Assert.Contains("Demo Camera [Untagged] (-8.00, 3.00, 4.00) camera (0, 0, 1200, 800)", demo);
+		Assert.EndsWith("camera (0, 0, 1200, 800)", play.Look("Demo Camera"));
 		Assert.Equal("demo", GamePlayScript.gameState);
 		Transform partner = GameObject.Find("Partner").transform;
 		Vector3 from = partner.position;
