@@ -95,9 +95,9 @@ public class GameObject : Object {
 		GameObject g = new GameObject(name, false);
 		g.tag = tag;
 		g.active = active;
+		g.transform.parent = parent;
 		g.transform.localPosition = transform.localPosition;
 		g.transform.localRotation = transform.localRotation;
-		g.transform.parent = parent;
 		foreach (Component c in components) {
 			Component k = c.Copy();
 			k.gameObject = g;
