@@ -17,7 +17,8 @@ public class EffectsTests {
 			changes++;
 			green = candle.color.g;
 			Assert.Equal(0.85 + 0.15 * Math.Sin(Time.time * 10), green, 0.001);
-			Assert.Equal("(1.00, " + green.ToString("F2") + ", 0.35)", candle.color.ToString());
+			Assert.Equal(1f, candle.color.r);
+			Assert.Equal(0.35f, candle.color.b);
 		}
 		Assert.InRange(changes, 15, 20);
 	}
