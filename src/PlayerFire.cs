@@ -40,6 +40,8 @@ public class PlayerFire : MonoBehaviour {
 		if(GamePlayScript.gameState=="play")
 		{
 
+			// Fire lasts only while a finger holds the button, so lifting it stops the fire.
+			fire=false;
 			foreach (Touch touch in Input.touches) {
 		
 				if (touch.phase == TouchPhase.Moved || touch.phase==TouchPhase.Stationary) {
@@ -70,10 +72,10 @@ public class PlayerFire : MonoBehaviour {
 		{
 		
 			Debug.DrawLine(ray.origin, hit.point,Color.red);
-			if(hit.collider.tag.Equals("Zombie") && fire)
+			if(hit.collider.tag.Equals("Zombie") && fire && (one==false || hit.collider.gameObject==lastZombie))
 			{
-					// One sets hitRaycast to 1 once per aim; leaving the zombie or stopping fire
-					// sets 2.
+					// One sets hitRaycast to 1 once per aim; leaving the zombie for nothing or
+					// another one, or stopping fire, sets 2.
 					if(one==false)
 					{
 						hit.transform.gameObject.GetComponent<PlayerScript>().hitRaycast=1;
@@ -93,6 +95,11 @@ public class PlayerFire : MonoBehaviour {
 			}
 
 				}
+		else if(one==true)
+		{
+			one=false;
+			lastZombie.GetComponent<PlayerScript>().hitRaycast=2;
+		}
 
 
 

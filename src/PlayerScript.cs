@@ -252,37 +252,37 @@ public class PlayerScript : MonoBehaviour {
 						// Stopping by name keeps only one renewFire timer, so a new dance resets
 						// the idle time.
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(19));
+						StartCoroutine("renewFire", 19f);
 						break;
 					}
 					case 23:{
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(13));
+						StartCoroutine("renewFire", 13f);
 						break;
 					}
 					case 24:{
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(14.5f));
+						StartCoroutine("renewFire", 14.5f);
 						break;
 					}
 					case 25:{
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(14.9f));
+						StartCoroutine("renewFire", 14.9f);
 						break;
 					}
 					case 26:{
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(6.8f));
+						StartCoroutine("renewFire", 6.8f);
 						break;
 					}
 					case 27:{
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(11.5f));
+						StartCoroutine("renewFire", 11.5f);
 						break;
 					}
 					case 28:{
 						StopCoroutine("renewFire");
-						StartCoroutine(renewFire(10));
+						StartCoroutine("renewFire", 10f);
 						break;
 					}
 					}
@@ -307,7 +307,7 @@ public class PlayerScript : MonoBehaviour {
 			int i = (int) Random.Range(29,32);
 			anim.SetInteger("animationNo",i);
 			// Clearing the tag removes the corpse from the partner's Zombie search.
-			gameObject.tag = string.Empty;
+			gameObject.tag = "Untagged";
 			death = true;
 			Destroy(gameObject,10);
 		}

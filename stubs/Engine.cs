@@ -36,7 +36,13 @@ public class Object {
 }
 
 public class GameObject : Object {
-	public string tag = "Untagged";
+	/// <summary>The engine's built-in tags and those the project defines; any other tag throws.</summary>
+	static readonly string[] tags = { "Untagged", "Respawn", "Finish", "EditorOnly", "MainCamera", "Player", "GameController", "Zombie", "Pickup" };
+	string tagName = "Untagged";
+	public string tag {
+		get { return tagName; }
+		set { tagName = Array.IndexOf(tags, value) >= 0 ? value : throw new UnityException("Tag: " + value + " is not defined."); }
+	}
 	public readonly Transform transform = new Transform();
 	internal bool active = true, inLevel;
 	internal List<Component> components = new List<Component>();
@@ -216,6 +222,10 @@ public class MonoBehaviour : Behaviour {
 		Engine.Step(r);
 	}
 
+	public void StartCoroutine (string methodName, object value) {
+		StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new object[] { value }));
+	}
+
 	public void StopCoroutine (string methodName) {
 		foreach (Engine.Call r in Engine.routines) if (r.owner == this && r.method == methodName) r.done = true;
 	}
@@ -223,6 +233,10 @@ public class MonoBehaviour : Behaviour {
 	public static void print (object message) {
 		Debug.Log(message);
 	}
+}
+
+public class UnityException : Exception {
+	public UnityException (string message) : base(message) {}
 }
 
 public class WaitForSeconds {

@@ -107,7 +107,7 @@ public class GameplayTests {
 		zombie.zombieHealth = 0;
 		play.Do("wait 0.02");
 		Assert.InRange(play.Dance("Zombie"), 29, 31);
-		Assert.Contains("Zombie [] ", play.Look("Zombie"));
+		Assert.Contains("Zombie [Untagged] ", play.Look("Zombie"));
 		play.Do("wait 9.9");
 		Assert.NotNull(play.Look("Zombie"));
 		play.Do("wait 0.2");
@@ -131,9 +131,26 @@ public class GameplayTests {
 		Assert.InRange(play.Dance("Zombie"), 22, 28);
 		play.Do("wait 0.1");
 		Assert.Equal(0, play.Dance("Zombie"));
-		play.Do("touch 1050 150\nwait 0.05\ntouch 100 700\nwait 0.5");
+		play.Do("touch 1050 150\nwait 0.05\nrelease\nwait 0.5");
 		Assert.InRange(play.Dance("Zombie"), 1, 21);
 		play.Do("wait 0.55");
 		Assert.Equal(0, play.Dance("Zombie"));
+	}
+
+	[Fact]
+	public void FireLeavesAZombieWhenTheAimMovesToAnotherOrToNothing () {
+		Play play = new Play(2);
+		GameObject zombie = GameObject.Find("Zombie");
+		GameObject other = (GameObject)Object.Instantiate(zombie, new Vector3(20, 0.2f, 10), zombie.transform.rotation);
+		play.Do("wait 2\ntouch 1050 150\nwait 0.05");
+		other.transform.position = new Vector3(0, 0.2f, 8);
+		play.Do("wait 0.05");
+		Assert.InRange(play.Dance("Zombie(Clone)"), 1, 21);
+		play.Do("wait 1.1");
+		Assert.Equal(0, play.Dance("Zombie"));
+		zombie.transform.position += new Vector3(10, 0, 0);
+		other.transform.position += new Vector3(-10, 0, 0);
+		play.Do("wait 0.2");
+		Assert.Equal(0, play.Dance("Zombie(Clone)"));
 	}
 }
