@@ -13,11 +13,11 @@ public class InstantiateZombies : MonoBehaviour {
 	void Update () {
 	
 		if(time < Time.timeSinceLevelLoad){
-			// Casting Random.Range(0,4) gives 0 to 3, so Zombies needs at least four entries.
-			Instantiate(Zombies[(int)Random.Range(0,4)],transform.position,transform.rotation);
+			// Random.Range(0,4) gives 0 to 3, so Zombies needs at least four entries.
+			Instantiate(Zombies[Random.Range(0,4)],transform.position,transform.rotation);
 			// The gap shrinks by 0.02 s per elapsed second, e.g. 48 s at 100 s, until a 3 s floor
 			// past about 2350 s.
-			if(((Time.timeSinceLevelLoad*0.02f)) < 47){
+			if(Time.timeSinceLevelLoad*0.02f < 47){
 				time = Time.timeSinceLevelLoad + (50f - Time.timeSinceLevelLoad*0.02f);
 			}
 			else

@@ -18,8 +18,8 @@ public class PartyAnimationScript : MonoBehaviour {
 		transform.LookAt(table.position);
 		if(oneTime){
 			oneTime = false;
-			// The cast gives 1 to 6, each matching a case with its own hold time.
-			int randomAnim = (int)Random.Range(1,7);
+			// Random.Range(1,7) gives 1 to 6, each matching a case with its own hold time.
+			int randomAnim = Random.Range(1,7);
 			anim.SetInteger("animationNo",randomAnim);
 			switch(randomAnim){
 			case 1:

@@ -125,7 +125,7 @@ public class PlayerScript : MonoBehaviour {
 				// When the shared source stops, a random clip from sound1 to sound4 is started.
 				if(!cameraMian.audio.isPlaying){
 					cameraMian.audio.volume = 1;
-					int i = (int)Random.Range(1,5);
+					int i = Random.Range(1,5);
 					cameraMian.audio.clip = Resources.Load<AudioClip>("sound" + i);
 					cameraMian.audio.Play();
 				}
@@ -173,7 +173,7 @@ public class PlayerScript : MonoBehaviour {
 					time = Time.time + 1;
 					// Hit reaction picks animation 1 to 21, then after 1 second a dance from 22 to
 					// 28.
-					int i =(int) Random.Range(1,22);
+					int i = Random.Range(1,22);
 					anim.SetInteger("animationNo",i);
 					shootEnable = true;
 					partnerFire = false;
@@ -192,44 +192,44 @@ public class PlayerScript : MonoBehaviour {
 					partnerFire = true;
 					// The partner dance picks 22 to 28; each has a duration after which
 					// activateFire re-arms it.
-					int i = (int) Random.Range(22,29);
+					int i = Random.Range(22,29);
 					anim.SetInteger("animationNo",i);
 					switch(i)
 					{
 					case 22:{
 						CancelInvoke("activateFire");
 						// CancelInvoke first keeps only one pending activateFire.
-						Invoke("activateFire",(14f));
+						Invoke("activateFire",14f);
 						break;
 					}
 					case 23:{
 						CancelInvoke("activateFire");
-						Invoke("activateFire",(10f));
+						Invoke("activateFire",10f);
 						break;
 					}
 					case 24:{
 						CancelInvoke("activateFire");
-						Invoke("activateFire",(11.5f));
+						Invoke("activateFire",11.5f);
 						break;
 					}
 					case 25:{
 						CancelInvoke("activateFire");
-						Invoke("activateFire",(11.9f));
+						Invoke("activateFire",11.9f);
 						break;
 					}
 					case 26:{
 						CancelInvoke("activateFire");
-						Invoke("activateFire",(4.8f));
+						Invoke("activateFire",4.8f);
 						break;
 					}
 					case 27:{
 						CancelInvoke("activateFire");
-						Invoke("activateFire",(11.5f));
+						Invoke("activateFire",11.5f);
 						break;
 					}
 					case 28:{
 						CancelInvoke("activateFire");
-						Invoke("activateFire",(10f));
+						Invoke("activateFire",10f);
 						break;
 					}
 					}
@@ -243,7 +243,7 @@ public class PlayerScript : MonoBehaviour {
 				// Runs once per hit, after the 1 second reaction, because oneTime is cleared here.
 				if(time < Time.time && single && oneTime){
 					shootEnable = true;
-					int i = (int) Random.Range(22,29);
+					int i = Random.Range(22,29);
 					oneTime = false;
 					anim.SetInteger("animationNo",i);
 					switch(i)
@@ -304,7 +304,7 @@ public class PlayerScript : MonoBehaviour {
 		// The death branch is outside the play check and fires only when health is exactly 0.
 		if(zombieHealth == 0 && death == false){
 			anim.SetInteger("animationNo",0);
-			int i = (int) Random.Range(29,32);
+			int i = Random.Range(29,32);
 			anim.SetInteger("animationNo",i);
 			// Clearing the tag removes the corpse from the partner's Zombie search.
 			gameObject.tag = "Untagged";

@@ -35,7 +35,6 @@ public class partnerScript : MonoBehaviour {
 			
 		}
 		RaycastHit hit;
-		hit = new RaycastHit();
 		if(currentGO != null){
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(currentGO.transform.position - transform.position), 1);
 			// After facing the target, the partner's yaw is offset by 20 degrees.
