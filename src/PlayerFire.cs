@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerFire : MonoBehaviour {
 
 	public GameObject lastZombie;
-	bool one,fire,help;
+	bool targeting,fire,help;
 
 	public GUIStyle fireBtn;
 
@@ -12,7 +12,7 @@ public class PlayerFire : MonoBehaviour {
 	void Start ()
 	{
 		help = true;
-		one = false;
+		targeting = false;
 		fire = false;
 
 		if(PlayerPrefs.GetInt("SoundOFF")==1)
@@ -72,32 +72,32 @@ public class PlayerFire : MonoBehaviour {
 		{
 		
 			Debug.DrawLine(ray.origin, hit.point,Color.red);
-			if(hit.collider.tag.Equals("Zombie") && fire && (one==false || hit.collider.gameObject==lastZombie))
+			if(hit.collider.tag.Equals("Zombie") && fire && (targeting==false || hit.collider.gameObject==lastZombie))
 			{
-					// One sets hitRaycast to 1 once per aim; leaving the zombie for nothing or
-					// another one, or stopping fire, sets 2.
-					if(one==false)
+					// targeting lets hitRaycast be set to 1 once per aim; leaving the zombie for
+					// nothing or another one, or stopping fire, sets 2.
+					if(targeting==false)
 					{
 						hit.transform.gameObject.GetComponent<PlayerScript>().hitRaycast=1;
 						lastZombie=hit.collider.gameObject;
-						one=true;
+						targeting=true;
 					}
 			}
 			else
 			{
 
-						if(one==true)
+						if(targeting==true)
 						{
-							one=false;
+							targeting=false;
 							lastZombie.GetComponent<PlayerScript>().hitRaycast=2;
 						}
 
 			}
 
 				}
-		else if(one==true)
+		else if(targeting==true)
 		{
-			one=false;
+			targeting=false;
 			lastZombie.GetComponent<PlayerScript>().hitRaycast=2;
 		}
 

@@ -23,7 +23,7 @@ public class PlayerScript : MonoBehaviour {
 	private float healthTime;
 	private bool checkSingle;
 	private GameObject healthBar;
-	private GameObject cameraMian;
+	private GameObject audioObject;
 	private bool soundBool;
 	public bool death;
 
@@ -46,7 +46,7 @@ public class PlayerScript : MonoBehaviour {
 		checkSingle = false;
 		healthTime = 0;
 		healthBar = transform.FindChild("healthBar").gameObject;
-		cameraMian = GameObject.Find("Audiosource");
+		audioObject = GameObject.Find("Audiosource");
 	}
 	
 	// Update is called once per frame
@@ -123,11 +123,11 @@ public class PlayerScript : MonoBehaviour {
 				}
 				
 				// When the shared source stops, a random clip from sound1 to sound4 is started.
-				if(!cameraMian.audio.isPlaying){
-					cameraMian.audio.volume = 1;
+				if(!audioObject.audio.isPlaying){
+					audioObject.audio.volume = 1;
 					int i = Random.Range(1,5);
-					cameraMian.audio.clip = Resources.Load<AudioClip>("sound" + i);
-					cameraMian.audio.Play();
+					audioObject.audio.clip = Resources.Load<AudioClip>("sound" + i);
+					audioObject.audio.Play();
 				}
 				if(shootEnable || partnerFire){
 

@@ -7,16 +7,16 @@ public class partnerScript : MonoBehaviour {
 	private float fireRate = 0.2f;
 	private float nextFire;
 	private float bulletSpeed = 5f;
-	private float stopMiniTankFireing;
+	private float stopFiringUntil;
 	private int countBullets;
 	private bool isMachineFire;
 	private bool ismoving = true;
 	public GameObject gun;
-	bool one;
+	bool targeting;
 	
 	// Use this for initialization
 	void Start () {
-		one = false;
+		targeting = false;
 	}
 	
 	// Update is called once per frame
@@ -44,7 +44,7 @@ public class partnerScript : MonoBehaviour {
 			Physics.Raycast(transform.position + new Vector3(0,1.2f,0), directtarget, out hit);
 			Debug.DrawRay(transform.position + new Vector3(0,1.2f,0), directtarget, Color.red);
 			
-			if(Time.time > stopMiniTankFireing)
+			if(Time.time > stopFiringUntil)
 			{
 				// A zero-delay Invoke runs BulletFire, so firing stays limited by nextFire and the
 				// pause timer.
@@ -53,11 +53,11 @@ public class partnerScript : MonoBehaviour {
 
 		}
 		if(currentGO != null){
-			// one records that a zombie is flagged as targeted, so it can be told to stop when
+			// targeting records that a zombie is flagged, so it can be told to stop when
 			// none remain.
-			if(one == false)
+			if(targeting == false)
 			{
-				one = true;
+				targeting = true;
 				currentGO.GetComponent<PlayerScript>().hitRaycast = 3;
 			}
 			// On a target change the old zombie gets code 4 and the new one code 3.
@@ -72,8 +72,8 @@ public class partnerScript : MonoBehaviour {
 		else
 		{
 			
-			if(one == true){
-				one = false;
+			if(targeting == true){
+				targeting = false;
 				lastZombie.GetComponent<PlayerScript>().hitRaycast = 4;
 			}
 		}
@@ -99,7 +99,7 @@ public class partnerScript : MonoBehaviour {
 				if (countBullets > 14)
 				{
 					countBullets = 0;
-					stopMiniTankFireing = 1 + Time.time;
+					stopFiringUntil = 1 + Time.time;
 					isMachineFire = false;
 				}
 			}
