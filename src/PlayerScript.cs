@@ -134,7 +134,7 @@ public class PlayerScript : MonoBehaviour {
 					// A negative max distance makes MoveTowards push the zombie away from the
 					// player while it is hit.
 					transform.position = Vector3.MoveTowards (transform.position, player.transform.position, -0.0025f);
-					// One health point per second, by unscaled-by-count frame time, not per frame.
+					// One health point per second of game time, not per frame.
 					if(healthTime < Time.time)
 					{
 						healthTime = Time.time + 1;
