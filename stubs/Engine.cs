@@ -223,7 +223,7 @@ public class MonoBehaviour : Behaviour {
 	}
 
 	public void StartCoroutine (string methodName, object value) {
-		StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new object[] { value }));
+		StartCoroutine((IEnumerator)Engine.Send(this, methodName, value));
 	}
 
 	public void StopCoroutine (string methodName) {
@@ -445,19 +445,20 @@ public static class Engine {
 		}
 	}
 
-	internal static void Send (Component c, string message, params object[] args) {
-		if (!(c is MonoBehaviour)) return;
+	internal static object Send (Component c, string message, params object[] args) {
+		if (!(c is MonoBehaviour)) return null;
 		string id = c.GetType().FullName + "." + message;
 		MethodInfo m;
 		if (!methods.TryGetValue(id, out m)) {
 			methods[id] = m = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
-		if (m == null) return;
+		if (m == null) return null;
 		try {
-			m.Invoke(c, args);
+			return m.Invoke(c, args);
 		}
 		catch (TargetInvocationException e) {
 			Report(e.InnerException);
+			return null;
 		}
 	}
 
